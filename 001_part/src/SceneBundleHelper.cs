@@ -110,7 +110,7 @@ public class SceneBundleHelper
         // ContainsKey instead of being logged.
         if (!SCENE_BUNDLE_MAP.ContainsKey(sceneName))
         {
-            AlsanorDebug.Log(string.Format("Scene {0} was not in bundle to scene map", sceneName));
+            Alsanor.Logging.Log.Debug(string.Format("Scene {0} was not in bundle to scene map", sceneName));
             // An unknown scene gets the same "none" as Start or Services, so callers treat it as
             // built in and fetch nothing; the log line is the only sign that the map lacks an
             // entry.
