@@ -6,7 +6,7 @@ using Xunit;
 
 public class LogTests : LogTestBase
 {
-    private const string Time = @"\d\d:\d\d:\d\d\.\d{3}";
+    private const string TimeOfDay = @"\d\d:\d\d:\d\d\.\d{3}";
 
     [Fact]
     public void DefaultLevelWritesOnlyErrors()
@@ -61,11 +61,11 @@ public class LogTests : LogTestBase
         Log.LogLevel = Log.DEBUG;
         Log.UseLocationInfo = true;
         Log.MainThread = Thread.CurrentThread;
-        UnityEngine.Time.frameCount = 42;
+        Time.frameCount = 42;
 
         SceneBundleHelper.GetAssetBundleName("Townui");
 
-        Assert.Matches("^" + Time + "-42SceneBundleHelper:GetAssetBundleNameScene Townui was not in bundle to scene map$",
+        Assert.Matches("^" + TimeOfDay + "-42SceneBundleHelper:GetAssetBundleNameScene Townui was not in bundle to scene map$",
             Assert.Single(Lines()));
     }
 
@@ -75,11 +75,11 @@ public class LogTests : LogTestBase
         Application.platform = RuntimePlatform.OSXEditor;
         Log.UseLocationInfo = true;
         Log.UseEditorColorCoding = true;
-        UnityEngine.Time.frameCount = 42;
+        Time.frameCount = 42;
 
         Log.Error("coloured");
 
-        Assert.Matches("^Error: <color=orange>\\[" + Time + "\\]</color> <color=white>LogTests:" +
+        Assert.Matches("^Error: <color=orange>\\[" + TimeOfDay + "\\]</color> <color=white>LogTests:" +
             "EditorColourCodingWrapsTimeAndCallerAndLeavesOutFrameOffMainThread </color>coloured$",
             Assert.Single(Lines()));
     }
