@@ -29,7 +29,7 @@ namespace Alsanor.Logging {
         public static void Debug(string message, params object[] objects) {
             // Levels are ordered DEBUG=1 < INFO < WARN < ERROR. A call is dropped when LogLevel is
             // above its own level, so with the default ERROR only Error writes.
-            if ((int)LogLevel > (int)Level.DEBUG) {
+            if (LogLevel > Level.DEBUG) {
                 return;
             }
 
@@ -37,14 +37,14 @@ namespace Alsanor.Logging {
         }
 
         public static void Warn(string message, params object[] objects) {
-            if ((int)LogLevel > (int)Level.WARN) {
+            if (LogLevel > Level.WARN) {
                 return;
             }
             __UnityLogMessage(Level.WARN, message, objects);
         }
 
         public static void Info(string message, params object[] objects) {
-            if ((int)LogLevel > (int)Level.INFO) {
+            if (LogLevel > Level.INFO) {
                 return;
             }
             __UnityLogMessage(Level.INFO, message, objects);
